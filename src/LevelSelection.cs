@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
+using DarkTonic.MasterAudio;
 /// <summary>
 /// Level picker. Buttons unlock up to the saved LevelCompleted index, and a horizontal swipe or the
 /// arrow buttons page a container by resizing it.

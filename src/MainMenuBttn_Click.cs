@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
+using DarkTonic.MasterAudio;
 /// <summary>
 /// Main menu. It seeds defaults on first launch, loads the volume sliders and toggles a quit prompt
 /// with the back key.
