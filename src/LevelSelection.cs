@@ -86,7 +86,7 @@ public class LevelSelection : MonoBehaviour {
                          {
 							if(LevelNumber>0)
 							{
-								LevelNumber-=2;
+								LevelNumber=Mathf.Max(LevelNumber-2, 0);
 								Debug.Log("left_bttn");
 							}
 						}
@@ -96,7 +96,7 @@ public class LevelSelection : MonoBehaviour {
 							// computed below never goes past 17*500 = 8500.
 							if(LevelNumber<17)
 							{
-								LevelNumber+=2;
+								LevelNumber=Mathf.Min(LevelNumber+2, 17);
 								Debug.Log("right_bttn");
 							}
 						}
