@@ -18,7 +18,10 @@ public static class Levels {
 
 	static GameObject Obj(string name, GameObject parent, params Type[] components) {
 		GameObject go = new GameObject(name, components);
-		if (parent != null) go.transform.parent = parent.transform;
+		if (parent != null) {
+			go.transform.parent = parent.transform;
+			go.transform.localPosition = new Vector3(0, 0, 0);
+		}
 		return go;
 	}
 	static T Add<T>(string name, GameObject parent) where T : Component {

@@ -301,6 +301,7 @@ public class GamePlay : MonoBehaviour {
 		Debug.Log(collider.gameObject.name);
 		if(collider.gameObject.tag == "Container"){
 			Debug.Log(collider.gameObject.name);
+			StartCoroutine(collisioneffect());
 		}
 	}
 
