@@ -88,6 +88,7 @@ public class GamePlay : MonoBehaviour {
 
 		cleanDriving = true;
 		harvesting = false;
+		levelDone = 0;
      	GameStart = false;
 		miniCamera = false;
      

@@ -48,6 +48,7 @@ public class jack : MonoBehaviour {
 		{
 			if(trollyGrass.transform.localScale.y>=2.6f)
 			{
+				trollyField=true;
 				levelDone();
 			}
 		}

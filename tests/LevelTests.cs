@@ -5,17 +5,6 @@ using UnityEngine.UI;
 using Xunit;
 
 public class LevelTests : Session {
-	static GamePlay Play() { return Script<GamePlay>(); }
-	static string PText() { return Play().UI[7].transform.GetChild(0).GetComponent<Text>().text; }
-	static bool Shown(params int[] panels) {
-		for (int i = 0; i < 10; i++)
-			if (Play().UI[i].activeSelf != System.Array.IndexOf(panels, i) >= 0) return false;
-		return true;
-	}
-	static void Drive(string level) {
-		Start(level);
-		Do("wait 5", "click startGame");
-	}
 	static void ParkAll() {
 		Do("enter Spot1Trigger Car1", "wait 5", "enter Spot2Trigger Car2", "wait 5", "enter Spot3Trigger Car1", "wait 5");
 	}
