@@ -58,7 +58,7 @@ public class CarSelection : MonoBehaviour {
 		{
 			newPosition = pos2;
 			carButton1.interactable = true;
-			carButton2.interactable = false;
+			carButton2.interactable = true;
 			PlayerPrefs.SetString("Carname","car2");
 			
 		}

@@ -42,8 +42,9 @@ public class CountObject : MonoBehaviour
 			
 			Debug.Log(objContainer.name);
 			
-			// Reattaches cargo that comes back in.
+			// Reattaches cargo that comes back in and counts it again.
 			collider.gameObject.transform.parent = objContainer.transform;
+			GamePlay.totalContainer = objContainer.transform.childCount;
 		}
 	}
 	

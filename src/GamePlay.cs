@@ -523,6 +523,9 @@ public class GamePlay : MonoBehaviour {
 	}
 
 	public void levelFailed() {
+		// Scores and saves once, as LeveComplete does.
+		if (!GameStart)
+			return;
 		ShowInterstitial();
 		GameStart = false;
 		tempObj = new int[]{1};

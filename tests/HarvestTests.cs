@@ -89,5 +89,6 @@ public class HarvestTests : Session {
 		Assert.Equal(1f, GamePlay.totalContainer);
 		Do("enter CargoBed Box1");
 		Assert.Same(Find("Cargo").transform, Find("Box1").transform.parent);
+		Assert.Equal(2f, GamePlay.totalContainer);
 	}
 }

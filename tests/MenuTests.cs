@@ -65,7 +65,7 @@ public class MenuTests : Session {
 		Vector3 start = Find("Main Camera").transform.position;
 		Do("click right_bttn", "wait 1");
 		Assert.True(Get<Button>("Left_Bttn").interactable);
-		Assert.False(Get<Button>("Right_Bttn").interactable);
+		Assert.True(Get<Button>("Right_Bttn").interactable);
 		Assert.Equal("car2", PlayerPrefs.GetString("Carname"));
 		Vector3 now = Find("Main Camera").transform.position;
 		Assert.InRange(now.z, start.z + 1, -124.82f);
