@@ -99,7 +99,7 @@ public class GamePlay : MonoBehaviour {
 		MasterAudio.MasterVolumeLevel = PlayerPrefs.GetFloat ("SFXVolumeLevel");
 		sceneLoaded = false;
 		Debug.Log (0 + "  hahahaahahah");			
-		StartCoroutine (Initializ ());
+		StartCoroutine (Initialize ());
 	}
 
 	void Update () {
@@ -133,7 +133,7 @@ public class GamePlay : MonoBehaviour {
 	/// Order matters. loadCar sets CarNumber, which loadGameAssets uses as an index. loadGameAssets
 	/// finds PText, which onNewTarget in loadConfigure writes to.
 	/// </summary>
-	IEnumerator Initializ() {
+	IEnumerator Initialize() {
 		loadCar();
 		loadGameAssets ();
 		loadConfigure();
@@ -557,17 +557,17 @@ public class GamePlay : MonoBehaviour {
 			cam_[i].GetComponent<AudioListener>().enabled = false;
 		}
 		if(mode == 1) camA = true;
-		int[,] temCamp = new int[,]{
+		int[,] carCameras = new int[,]{
 			{2,3},
 			{0,1},
 		};
 		if(camA) {
-			cam_[temCamp[CarNumber-1,0]].GetComponent<Camera>().enabled = true;
-			cam_[temCamp[CarNumber-1,0]].GetComponent<AudioListener>().enabled = true;
+			cam_[carCameras[CarNumber-1,0]].GetComponent<Camera>().enabled = true;
+			cam_[carCameras[CarNumber-1,0]].GetComponent<AudioListener>().enabled = true;
 			camA = !camA;
 		} else {
-			cam_[temCamp[CarNumber-1,1]].GetComponent<Camera>().enabled = true;
-			cam_[temCamp[CarNumber-1,1]].GetComponent<AudioListener>().enabled = true;
+			cam_[carCameras[CarNumber-1,1]].GetComponent<Camera>().enabled = true;
+			cam_[carCameras[CarNumber-1,1]].GetComponent<AudioListener>().enabled = true;
 			camA = !camA;
 		}
 	}

@@ -7,7 +7,7 @@ using System.Collections;
 public class HarvestChopper : MonoBehaviour {
 	public ParticleEmitter[] partical_Emitter;
 	GamePlay player_State;
-	jack playAnimation;
+	jack jackScript;
 	bool harvest;
 	void Start(){
 		harvest=false;
@@ -19,7 +19,7 @@ public class HarvestChopper : MonoBehaviour {
 		{
 			player_State=(GamePlay)FindObjectOfType(typeof(GamePlay));
 			harvest=true;
-			StartCoroutine(Initializ());
+			StartCoroutine(startUnloading());
 		}
 	}
 	
@@ -48,13 +48,13 @@ public class HarvestChopper : MonoBehaviour {
 	/// The 2 s wait runs before harvesting is set, so jack's trigger handling stays inactive until
 	/// then. levelDone=1 moves the tutorial to its second arrow.
 	/// </summary>
-	IEnumerator Initializ()
+	IEnumerator startUnloading()
 	{
 		GamePlay.objContainer.SetActive(false);
 		yield return new WaitForSeconds(2f);
 		GamePlay.harvesting=true;
-		playAnimation=(jack)FindObjectOfType(typeof(jack));
-		playAnimation.playAnimation();
+		jackScript=(jack)FindObjectOfType(typeof(jack));
+		jackScript.playAnimation();
 		player_State.ChangeVehicle(2);
 		player_State.arrow.transform.renderer.enabled=true;
 		StartCoroutine(player_State.playAnimation());

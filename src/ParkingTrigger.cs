@@ -44,8 +44,8 @@ public class ParkingTrigger : MonoBehaviour
 	{
 	}
 
-	public void OnTriggerEnter (Collider ParkingArea){
-		if(ParkingArea.gameObject.tag == "Player" && !parked){
+	public void OnTriggerEnter (Collider collider){
+		if(collider.gameObject.tag == "Player" && !parked){
 			IsinnerCollider=true;
 			parked=true;
 			StartCoroutine(levelComplete());
@@ -53,8 +53,8 @@ public class ParkingTrigger : MonoBehaviour
 
 	}
 
-	public void OnTriggerExit (Collider ParkingArea){
-		if(ParkingArea.gameObject.tag == "Player"){
+	public void OnTriggerExit (Collider collider){
+		if(collider.gameObject.tag == "Player"){
 			IsinnerCollider=false;
 		}
 	}

@@ -12,12 +12,12 @@ public class jack : MonoBehaviour {
 	bool fillTrolly;
 	GamePlay player_State;
 	bool animationStart;
-	bool trollyField;
+	bool trollyFilled;
 	void Start () {
 		fillTrolly=false;
 		animationStart=false;
 		blower.SetActive(false);
-		trollyField=false;
+		trollyFilled=false;
 		trollyGrass.SetActive(false);
 		_jack.GetComponent<Animator>().enabled=false;
 	}
@@ -44,11 +44,11 @@ public class jack : MonoBehaviour {
 			blower.SetActive(false);
 		}
 		
-		if(trollyField==false)
+		if(trollyFilled==false)
 		{
 			if(trollyGrass.transform.localScale.y>=2.6f)
 			{
-				trollyField=true;
+				trollyFilled=true;
 				levelDone();
 			}
 		}
@@ -57,9 +57,9 @@ public class jack : MonoBehaviour {
 		if(collider.gameObject.tag=="Container")
 		{
 			animationStart=true;
-			// Enter and exit both start Initializ, and each coroutine acts on animationStart as it
+			// Enter and exit both start updateFilling, and each coroutine acts on animationStart as it
 			// is after its waits. The most recent trigger therefore decides the outcome.
-			StartCoroutine(Initializ());
+			StartCoroutine(updateFilling());
 		}
 	}
 	void OnTriggerExit (Collider collider) 
@@ -67,7 +67,7 @@ public class jack : MonoBehaviour {
 		if(collider.gameObject.tag=="Container")
 		{
 			animationStart=false;
-			StartCoroutine(Initializ());
+			StartCoroutine(updateFilling());
 		}
 	}
 	public void playAnimation()
@@ -75,7 +75,7 @@ public class jack : MonoBehaviour {
 		_jack.GetComponent<Animator>().enabled=true;
 		_jack.GetComponent<Animator>().Play("animation1");
 	}
-	IEnumerator Initializ()
+	IEnumerator updateFilling()
 	{
 		player_State=(GamePlay)FindObjectOfType(typeof(GamePlay));
 		// Does nothing until HarvestChopper has set harvesting.
