@@ -142,13 +142,13 @@ public class GamePlay : MonoBehaviour {
 		lastUi = 6;
 		// WaitForSeconds uses scaled time, so this countdown relies on timeScale being 1.
 		yield return new WaitForSeconds(0.01f);
-		UI[6].gameObject.transform.GetChild(0).gameObject.GetComponent<Text>().text = "3";
+		UI[6].transform.GetChild(0).GetComponent<Text>().text = "3";
 		yield return new WaitForSeconds(1);
-		UI[6].gameObject.transform.GetChild(0).gameObject.GetComponent<Text>().text = "2";
+		UI[6].transform.GetChild(0).GetComponent<Text>().text = "2";
 		yield return new WaitForSeconds(1);
-		UI[6].gameObject.transform.GetChild(0).gameObject.GetComponent<Text>().text = "1";
+		UI[6].transform.GetChild(0).GetComponent<Text>().text = "1";
 		yield return new WaitForSeconds(1);
-		UI[6].gameObject.transform.GetChild(0).gameObject.GetComponent<Text>().text = "GO!";
+		UI[6].transform.GetChild(0).GetComponent<Text>().text = "GO!";
 		yield return new WaitForSeconds(1);
 		Players[CarNumber-1].rigidbody.isKinematic = true;
 		ShowInterstitial();
@@ -219,7 +219,7 @@ public class GamePlay : MonoBehaviour {
 		Distance_Text.resizeTextForBestFit = true;
 		Distance_Text.resizeTextMaxSize = 20;
 		Distance_Text.horizontalOverflow = HorizontalWrapMode.Overflow;
-		Distance_Text.transform.parent.gameObject.transform.GetChild(2).gameObject.GetComponent<Text>().text = " km";
+		Distance_Text.transform.parent.GetChild(2).GetComponent<Text>().text = " km";
 		//==============Display Shadow==========
 		shadow.SetActive(true);
 		shadow.transform.localPosition = new Vector3(0,0.02f,0);
@@ -237,7 +237,7 @@ public class GamePlay : MonoBehaviour {
 
 		// Counts down as spots are filled. The spot on show is always index totalParking -
 		// ParkingAreaLeft.
-		ParkingAreaLeft = totalParking/1;
+		ParkingAreaLeft = totalParking;
 
 		onNewTarget();
 	}

@@ -110,7 +110,7 @@ public class LevelSelection : MonoBehaviour {
 	void changeStat (){
 		// The target width is 500 per step; for example, LevelNumber 4 gives 2000.
 		float FinalResult = LevelNumber*500;
-		Vector2 newSize = new Vector3(FinalResult,0);
+		Vector2 newSize = new Vector2(FinalResult,0);
 		// Runs every frame and eases the width toward the target by smooth*deltaTime of the
 		// remaining gap, so the paging animates instead of jumping.
 		btnContainer.rectTransform.sizeDelta = Vector2.Lerp(btnContainer.rectTransform.sizeDelta, newSize, smooth * Time.deltaTime);
